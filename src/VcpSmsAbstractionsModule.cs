@@ -1,0 +1,17 @@
+using Verto.Vcp.Modularity;
+
+namespace EvreVex.Vcp.Sms;
+
+public class VcpSmsAbstractionsModule : VcpModule
+{
+}
+
+public class VcpSmsOptions
+{
+    public SmsProviderTypeList Providers { get; } = new();
+}
+
+public class SmsProviderTypeList : List<Type>
+{
+    public void Add<TProvider>() where TProvider : ISmsProvider => Add(typeof(TProvider));
+}
