@@ -1,4 +1,4 @@
-// Loads the module as a Vcp host would and sends one SMS: APP_KEY APP_SECRET PHONE TEXT [hex]
+// Loads the module as an ABP host does and sends one SMS: APP_KEY APP_SECRET PHONE TEXT [hex]
 #:project ../src/EvreVex.Vcp.Sms.Ebs.csproj
 #:package Microsoft.Extensions.Logging.Console@10.0.15
 #:property PublishAot=false
@@ -7,9 +7,9 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 
-var module = new VcpSmsEbsModule();
-module.ConfigureServices(module.Context);
-var options = module.Context.Services.BuildServiceProvider().GetRequiredService<IOptions<VcpSmsOptions>>().Value;
+var services = new ServiceCollection();
+services.AddApplication<VcpSmsEbsModule>();
+var options = services.BuildServiceProvider().GetRequiredService<IOptions<VcpSmsOptions>>().Value;
 var provider = (SmsProviderBase)Activator.CreateInstance(options.Providers[0])!;
 using var loggerFactory = LoggerFactory.Create(logging => logging.AddConsole());
 provider.LoggerFactory = loggerFactory;

@@ -1,8 +1,8 @@
-using Verto.Vcp.Modularity;
+using Volo.Abp.Modularity;
 
 namespace EvreVex.Vcp.Sms;
 
-public class VcpSmsAbstractionsModule : VcpModule
+public class VcpSmsAbstractionsModule : AbpModule
 {
 }
 

@@ -1,11 +1,11 @@
 using EvreVex.Vcp.Sms;
 using EvreVex.Vcp.Sms.Ebs;
-using Verto.Vcp.Modularity;
+using Volo.Abp.Modularity;
 
 namespace EvreVex.Vcp.Sms;
 
 [DependsOn(typeof(VcpSmsAbstractionsModule))]
-public class VcpSmsEbsModule : VcpModule
+public class VcpSmsEbsModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
